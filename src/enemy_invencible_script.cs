@@ -64,7 +64,7 @@ public class enemy_invencible_script : MonoBehaviour
 			// Values -15 to 14, so x is 0 with a 1 in 30 chance.
 			int x = Random.Range(-15, 15);
 			print("AUCH! - FIREEEEE!!");
-			Instantiate(LaserGame_pref, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			Instantiate(LaserGame_pref, transform.position, Quaternion.identity);
 			
 			// Values -20 to 19, a 1 in 40 chance of a drop on each hit.
 			int y = Random.Range(-20, 20);

@@ -23,11 +23,8 @@ public class player_game_script : MonoBehaviour
 	
 	public player_game_script()
 	{
-		// Truncated to 3 when stored in limite_y.
-		float limit_left = 3.5f;
-		
 		limite_x = 2;
-		limite_y = (int)(limit_left);
+		limite_y = 3;
 	}
 	
 	// Initialization
@@ -73,7 +70,7 @@ public class player_game_script : MonoBehaviour
 			
 			if (x == 0)
 			{
-				Instantiate(LaserGame_pref, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+				Instantiate(LaserGame_pref, transform.position, Quaternion.identity);
 				
 				
 			}
@@ -85,12 +82,10 @@ public class player_game_script : MonoBehaviour
 			if (health >= 0)
 			{
 				print("" + Vida_Player_game.transform.localScale.x);
-				// Float division because health is float: 95 gives 0.95.
-				float new_size = health / 100;
-				
 				Vector3 health_barra = Vida_Player_game.transform.localScale;
 				
-				health_barra.x = new_size;
+				// Float division because health is float: 95 gives 0.95.
+				health_barra.x = health / 100;
 				
 				Vida_Player_game.transform.localScale = health_barra;
 				
