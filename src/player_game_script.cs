@@ -81,15 +81,15 @@ public class player_game_script : MonoBehaviour
 			// goes below 0.
 			if (health >= 0)
 			{
-				print("" + Vida_Player_game.transform.localScale.x);
-				Vector3 health_barra = Vida_Player_game.transform.localScale;
+				print(Vida_Player_game.localScale.x);
+				Vector3 health_barra = Vida_Player_game.localScale;
 				
 				// Float division because health is float: 95 gives 0.95.
 				health_barra.x = health / 100;
 				
-				Vida_Player_game.transform.localScale = health_barra;
+				Vida_Player_game.localScale = health_barra;
 				
-				print("" + Vida_Player_game.transform.localScale.x);
+				print(Vida_Player_game.localScale.x);
 			}
 			
 			if (direccion == -1)
