@@ -21,17 +21,17 @@ public class enemy_invencible_script : MonoBehaviour
 	public void Update()
 	{
 		
-		// Range with ints excludes 50, so 100 values; x is 0 about once in 100 frames, making drop
+		// Range with ints excludes 50, so 100 values; drop_roll is 0 about once in 100 frames, making drop
 		// rate frame-rate dependent.
-		int x = Random.Range(-50, 50);
+		int drop_roll = Random.Range(-50, 50);
 		
-		float z = Random.Range(1f, 3f);
+		float drop_distance = Random.Range(1f, 3f);
 		
-		if (x == 0)
+		if (drop_roll == 0)
 		{
 			print("AUCH! - FIREEEEE!!");
 			// Drops a Player_Game at x = 0, 1 to 3 units below, not at this object's x.
-			Instantiate(Player_Game, new Vector3(0, transform.position.y - z, transform.position.z), Quaternion.identity);
+			Instantiate(Player_Game, new Vector3(0, transform.position.y - drop_distance, transform.position.z), Quaternion.identity);
 			
 		}
 		
@@ -61,19 +61,19 @@ public class enemy_invencible_script : MonoBehaviour
 	{
 		if (col.gameObject.tag.Equals("Laser"))
 		{
-			// Values -15 to 14, so x is 0 with a 1 in 30 chance.
-			int x = Random.Range(-15, 15);
+			// Values -15 to 14, so restart_roll is 0 with a 1 in 30 chance.
+			int restart_roll = Random.Range(-15, 15);
 			print("AUCH! - FIREEEEE!!");
 			Instantiate(LaserGame_pref, transform.position, Quaternion.identity);
 			
 			// Values -20 to 19, a 1 in 40 chance of a drop on each hit.
-			int y = Random.Range(-20, 20);
+			int drop_roll = Random.Range(-20, 20);
 			
-			float z = Random.Range(1f, 3f);
+			float drop_distance = Random.Range(1f, 3f);
 			
-			if (y == 0)
+			if (drop_roll == 0)
 			{
-				Instantiate(Player_Game, new Vector3(0, transform.position.y - z, transform.position.z), Quaternion.identity);
+				Instantiate(Player_Game, new Vector3(0, transform.position.y - drop_distance, transform.position.z), Quaternion.identity);
 			}
 			if (direccion == -1)
 			{
@@ -83,7 +83,7 @@ public class enemy_invencible_script : MonoBehaviour
 			{
 				direccion = -1;
 			}
-			if (x == 0)
+			if (restart_roll == 0)
 			{
 				print("----------------------------------------------REEEEESTART!!!!");
 				

@@ -40,9 +40,9 @@ public class player_game_script : MonoBehaviour
 		}
 		
 		// A 1 in 100 chance per frame to fire a laser 0.2 units below.
-		int x = Random.Range(-50, 50);
+		int fire_roll = Random.Range(-50, 50);
 		
-		if (x == 0)
+		if (fire_roll == 0)
 			Instantiate(LaserGame_pref, new Vector3(transform.position.x, transform.position.y - 0.2f, transform.position.z), Quaternion.identity);
 		
 		if (transform.position.x < -2)
@@ -66,9 +66,9 @@ public class player_game_script : MonoBehaviour
 		if (col.gameObject.tag.Equals("Laser"))
 		{
 			// Values 0 to 8, so a 1 in 9 chance of a laser appearing at this position.
-			int x = Random.Range(0, 9);
+			int laser_roll = Random.Range(0, 9);
 			
-			if (x == 0)
+			if (laser_roll == 0)
 			{
 				Instantiate(LaserGame_pref, transform.position, Quaternion.identity);
 				
